@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Security.Policy;
 namespace DemoForm {
@@ -11,7 +12,7 @@ namespace DemoForm {
         public IRemoteInterface Create(string assemblyFile, string typeName, object[] constructArgs) {
             // The path is resolved against the current domain's base directory. The cast fails
             // unless the type implements this assembly's IRemoteInterface.
-            return (IRemoteInterface)Activator.CreateInstanceFrom(assemblyFile, typeName,
+            return (IRemoteInterface)Activator.CreateInstanceFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, assemblyFile), typeName,
                 false, bfi, null, constructArgs, null, null, null).Unwrap();
 
         }
