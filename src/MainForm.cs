@@ -16,16 +16,19 @@ namespace DemoForm {
                 txb_AssemplyName.Text = _dialog.FileName;
                 // The chosen file is always copied to the fixed name PluginDemo.dll in the tool's
                 // base directory, overwriting any earlier copy. Both load buttons read that copy,
-                // not the picked path.
+                // not the picked path. A child domain still holding the old copy is unloaded first.
+                if (_objAppDomain != null) {
+                    AppDomain.Unload(_objAppDomain);
+                    _objAppDomain = null;
+                }
                 loadPath = string.Format("{0}{1}", AppDomain.CurrentDomain.BaseDirectory, "PluginDemo.dll");
                 File.Copy(txb_AssemplyName.Text, loadPath, true);
             }
         }
         private string loadPath = string.Empty;
         private void btn_AssemplyLoad_Click(object sender, EventArgs e) {
-            // The check is on the text box, but the bytes come from loadPath; text typed by hand
-            // without using the picker leaves loadPath empty and the open fails.
-            if (!string.IsNullOrEmpty(txb_AssemplyName.Text)) {
+            // Text typed by hand without using the picker leaves no copy to read.
+            if (!string.IsNullOrEmpty(txb_AssemplyName.Text) && File.Exists(loadPath)) {
                 FileStream fs = new FileStream(loadPath, FileMode.Open, FileAccess.Read);
                 BinaryReader br = new BinaryReader(fs);
                 //二进制将程序集写入byte数组里  
@@ -36,26 +39,33 @@ namespace DemoForm {
                 // deleted, but this assembly stays in the main domain until the process exits.
                 Assembly assembly = Assembly.Load(buff);
                 Type t = assembly.GetType("PluginDemo.PluginDemo");
-                //创建窗体并显示出来  
-                Form window = (Form)Activator.CreateInstance(t);
                 // The plugin must contain a Form subclass PluginDemo.PluginDemo; GetType returns
                 // null when it is absent.
+                if (t == null) {
+                    MessageBox.Show("Error: Couldn't load class.");
+                    return;
+                }
+                //创建窗体并显示出来  
+                Form window = (Form)Activator.CreateInstance(t);
                 window.ShowDialog();
+                window.Dispose();
             } else {
                 MessageBox.Show("当前尚未选中任何程序集!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
         private AppDomain _objAppDomain = null;
         private void btn_AppDomainLoad_Click(object sender, EventArgs e) {
-            if (!string.IsNullOrEmpty(txb_AssemplyName.Text)) {
+            if (!string.IsNullOrEmpty(txb_AssemplyName.Text) && File.Exists(loadPath)) {
                 PermissionSet objPermissionSet = new PermissionSet(PermissionState.Unrestricted);
                 // Setup our custom AppDomain.
                 AppDomainSetup objAppDomainSetup = new AppDomainSetup();
                 // The child domain shares the tool's base directory, so it resolves both DemoForm
                 // and the copied PluginDemo.dll from there.
                 objAppDomainSetup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-                // Each click creates a new domain and overwrites the field, so only the most
-                // recent one can be unloaded.
+                // Each click unloads the previous domain before it creates a new one.
+                if (_objAppDomain != null) {
+                    AppDomain.Unload(_objAppDomain);
+                }
                 _objAppDomain = AppDomain.CreateDomain("MyAppDomain", null, objAppDomainSetup, objPermissionSet, null);
                 // Create the Factory
                 RemoteLoaderFactory objRemoteLoaderFactory =

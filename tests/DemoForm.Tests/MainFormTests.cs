@@ -40,16 +40,19 @@ namespace DemoForm.Tests {
             Click(form, button, box => { said = Message(box); box.Close(); });
             return said;
         }
-        static MainForm Picked() {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PluginDemo.dll"), picked, true);
-            File.Delete(copy);
-            MainForm form = new MainForm();
-            form.Show();
+        static void Pick(MainForm form) {
             Click(form, "btn_OpenAssemply", dialog => {
                 Control[] controls = dialog.Controls.Cast<Control>().ToArray();
                 controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = picked;
                 controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
             });
+        }
+        static MainForm Picked() {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PluginDemo.dll"), picked, true);
+            File.Delete(copy);
+            MainForm form = new MainForm();
+            form.Show();
+            Pick(form);
             return form;
         }
         // Runs inside the child domain: records what its message box says and closes it.
@@ -59,14 +62,16 @@ namespace DemoForm.Tests {
                 box.BeginInvoke((Action)box.Close);
             }
         }
-        // The child domain's message box blocks this thread, so another thread closes it.
+        // The child domain's message box blocks this thread, so another thread closes it; it leaves
+        // the domain of an earlier load alone.
         static string LoadInChild(MainForm form) {
+            object before = Field(form, "_objAppDomain");
             string said = null;
             Thread closer = new Thread(() => {
                 for (int i = 0; i < 200 && said == null; i++) {
                     Thread.Sleep(50);
                     AppDomain child = (AppDomain)Field(form, "_objAppDomain");
-                    if (child != null) {
+                    if (child != null && child != before) {
                         child.DoCallBack(CloseBoxes);
                         said = (string)child.GetData("said");
                     }
@@ -110,6 +115,14 @@ namespace DemoForm.Tests {
                 using (MainForm form = Picked()) {
                     Environment.CurrentDirectory = Path.GetPathRoot(cwd);
                     Assert.Equal("MyAppDomain", LoadInChild(form));
+                    // Loading again unloads the first domain; picking again unloads the one holding the copy.
+                    // A domain that is gone no longer answers.
+                    AppDomain first = (AppDomain)Field(form, "_objAppDomain");
+                    Assert.Equal("MyAppDomain", LoadInChild(form));
+                    Assert.ThrowsAny<Exception>(() => first.FriendlyName);
+                    AppDomain second = (AppDomain)Field(form, "_objAppDomain");
+                    Pick(form);
+                    Assert.ThrowsAny<Exception>(() => second.FriendlyName);
                 }
             } finally {
                 Environment.CurrentDirectory = cwd;
