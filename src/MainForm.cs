@@ -74,8 +74,7 @@ namespace DemoForm {
                 // From the factory, load the remote interface.
                 IRemoteInterface objIRemoteInterface = objRemoteLoaderFactory.Create("PluginDemo.dll", "PluginDemo.MyRemoteInterface", null);
                 if (objIRemoteInterface == null) {
-                    string message = "Error: Couldn't load class.";
-                    MessageBox.Show(message);
+                    MessageBox.Show("Error: Couldn't load class.");
                 } else {
                     // Run the remote interface.
                     objIRemoteInterface.Run();
