@@ -11,9 +11,9 @@ namespace DemoForm {
             InitializeComponent();
         }
         private void btn_OpenAssemply_Click(object sender, EventArgs e) {
-            OpenFileDialog _dialog = new OpenFileDialog();
-            if (_dialog.ShowDialog() == DialogResult.OK) {
-                txb_AssemplyName.Text = _dialog.FileName;
+            OpenFileDialog dialog = new OpenFileDialog();
+            if (dialog.ShowDialog() == DialogResult.OK) {
+                txb_AssemplyName.Text = dialog.FileName;
                 // The chosen file is always copied to the fixed name PluginDemo.dll in the tool's
                 // base directory, overwriting any earlier copy. Both load buttons read that copy,
                 // not the picked path. A child domain still holding the old copy is unloaded first.
